@@ -2,7 +2,7 @@ namespace StoreEF_Example {
     using System;
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
 
     public class PersonDBEntities : DbContext {
         public PersonDBEntities() : base("name=PersonDBEntities") {

@@ -1,6 +1,6 @@
 namespace StoreEF_Example
 {
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
 
     class Program
     {
