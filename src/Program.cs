@@ -9,11 +9,11 @@ namespace StoreEF_Example
 
             PersonDBEntities pdb = new PersonDBEntities();
 
-            ObjectResult<Persons_SelectAll_Result> PN = pdb.Persons_SelectAll();
+            ObjectResult<Persons_SelectAll_Result> persons = pdb.Persons_SelectAll();
             pdb.Persons_Insert("علی","کریمی",29);
             pdb.Persons_Update(1,"علی","کریمی",30);
             pdb.Persons_DeleteRow(1);
-            var r = pdb.Persons_SelectRow(1);
+            var row = pdb.Persons_SelectRow(1);
 
 
         }
